@@ -959,7 +959,7 @@ namespace MotorEditor
 				iclip[adr+1] = _currentTrack.Data[adr2].Picth;
 				iclip[adr+2] = _currentTrack.Data[adr2].Volume;
 			}
-			Clipboard.SetDataObject(iclip);
+			Clipboard.SetDataObject(new DataObject(iclip));
 		}
 		private void mnuEditCopy_Click(object sender, System.EventArgs e)
 		{
@@ -967,10 +967,9 @@ namespace MotorEditor
 		}
 		private void pasteFromClipboard()
 		{
-			IDataObject	dataclip =  Clipboard.GetDataObject();
 			// Only an int array put there by this form is accepted; anything else returns null and
 			// paste does nothing, without an undo backup.
-			int[]	iclip = (int[])dataclip.GetData("System.Int32[]");
+			int[]	iclip = (int[])Clipboard.GetData("System.Int32[]");
 			if (iclip == null)
 				return;
 			_undo.Backup(_currentTrack);
@@ -998,7 +997,7 @@ namespace MotorEditor
 		{
 			bool	bSelected = _cursor.IsSelected;
 			mnuEditCopy.Enabled = bSelected;
-			mnuEditPaste.Enabled = (bSelected && Clipboard.GetDataObject().GetDataPresent("System.Int32[]"));
+			mnuEditPaste.Enabled = (bSelected && Clipboard.GetData("System.Int32[]") != null);
 			mnuEditUndo.Enabled = !(_undo.Track == null);
 		}
 
@@ -1013,7 +1012,7 @@ namespace MotorEditor
 		{
 			bool	bSelected = _cursor.IsSelected;
 			mnuConCopy.Enabled = bSelected;
-			mnuConPaste.Enabled = (bSelected && Clipboard.GetDataObject().GetDataPresent("System.Int32[]"));
+			mnuConPaste.Enabled = (bSelected && Clipboard.GetData("System.Int32[]") != null);
 			mnuConIndex.Enabled = bSelected;
 			mnuConDrawLine.Enabled = bSelected;
 		}
