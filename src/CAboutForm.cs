@@ -41,7 +41,6 @@ namespace MotorEditor
 			// CAboutForm
 			// 
 			this.AcceptButton = this.btnOK;
-			this.CancelButton = this.btnOK;
 			this.ClientSize = new System.Drawing.Size(224, 96);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
 																		  this.lblName,
