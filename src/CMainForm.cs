@@ -130,14 +130,13 @@ namespace MotorEditor
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
-			// Only the index brushes are disposed here; brushes in _backBrush are not released in
-			// this method.
 			_line.Graphics.Dispose();
 			_line.Image.Dispose();
 			_cursor.Dispose();
 			for (int i=0; i<PENCOUNT; i++)
 			{
 				_indexBrush[i].Dispose();
+				_backBrush[i].Dispose();
 			}
 
 			if( disposing )
