@@ -43,49 +43,71 @@ namespace MotorEditor
 			}
 			string curline = sr.ReadLine();
 			// The first line must start with "BVE" followed by a version number.
-			if(curline.Substring(0,3) != "BVE")
+			if(curline == null || curline.Length < 3 || curline.Substring(0,3) != "BVE")
+			{
+				sr.Close();
 				return EError.InvalidFormat;
+			}
 
-			int ver = int.Parse(curline.Substring(3));
+			// A version that is not a number is left 0, which no case takes.
+			int ver;
+			int.TryParse(curline.Substring(3), out ver);
 			switch(ver)
 			{
 				case 2060000 : 
 				case 2000000 :
+					// The table in use is kept, so that a file cut short or a line that is not
+					// "index,pitch,volume" leaves it as it was.
+					CStringCollection otherdata = _otherData;
+					CMotorTrack[] power = (CMotorTrack[])_power.Clone();
+					CMotorTrack[] brake = (CMotorTrack[])_brake.Clone();
 					Initialize();
-					// Reading stops at a line holding only "#" or at end of file; anything after
-					// it is dropped.
-					for(curline = sr.ReadLine(); curline != null && curline != "#"; curline = sr.ReadLine())
+					try
 					{
-						// Only interned strings match a section tag here; every other line is kept
-						// in order and written back on save.
-						switch(string.IsInterned(curline))
+						// Reading stops at a line holding only "#" or at end of file; anything after
+						// it is dropped.
+						for(curline = sr.ReadLine(); curline != null && curline != "#"; curline = sr.ReadLine())
 						{
-							case "#MOTOR_P1" :
-								setTrackValue(_power[0], sr);
-								break;
+							// Only interned strings match a section tag here; every other line is kept
+							// in order and written back on save.
+							switch(string.IsInterned(curline))
+							{
+								case "#MOTOR_P1" :
+									setTrackValue(_power[0], sr);
+									break;
 
-							case "#MOTOR_P2" :
-								setTrackValue(_power[1], sr);
-								break;
+								case "#MOTOR_P2" :
+									setTrackValue(_power[1], sr);
+									break;
 
-							case "#MOTOR_B1" :
-								setTrackValue(_brake[0], sr);
-								break;
+								case "#MOTOR_B1" :
+									setTrackValue(_brake[0], sr);
+									break;
 
-							case "#MOTOR_B2" :
-								setTrackValue(_brake[1], sr);
-								break;
+								case "#MOTOR_B2" :
+									setTrackValue(_brake[1], sr);
+									break;
 
-							default :
-								_otherData.Add(curline);
-								break;
-						} // switch
-					} // for( ; ; )
+								default :
+									_otherData.Add(curline);
+									break;
+							} // switch
+						} // for( ; ; )
+					}
+					catch
+					{
+						sr.Close();
+						_otherData = otherdata;
+						power.CopyTo(_power, 0);
+						brake.CopyTo(_brake, 0);
+						return EError.InvalidFormat;
+					}
 
 					sr.Close();
 					return EError.None;
 
 				default :
+					sr.Close();
 					return EError.InvalidFormat;
 			} // switch
 		}
