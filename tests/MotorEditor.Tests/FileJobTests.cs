@@ -115,13 +115,17 @@ namespace MotorEditor.Tests
 			}
 		}
 
+		// keep: how many of the file's lines are left, 0 for all; 2000 cuts it inside Brake 1.
 		[Theory]
-		[InlineData("XYZ2000000", "File Format is not Valid.")]
-		[InlineData("BVE1000000", "File Format is not Valid.")]
-		[InlineData(null, "Could not open the file.")]
-		public void ABadFileIsReportedAndTheTableKept(string header, string message)
+		[InlineData("XYZ2000000", 0, "File Format is not Valid.")]
+		[InlineData("BVE1000000", 0, "File Format is not Valid.")]
+		[InlineData("BVE2000000", 2000, "File Format is not Valid.")]
+		[InlineData(null, 0, "Could not open the file.")]
+		public void ABadFileIsReportedAndTheTableKept(string header, int keep, string message)
 		{
 			string path = header == null ? Path.Combine(Path.GetTempPath(), "no-such-dir", "x.txt") : Ui.WriteTable(header);
+			if (keep > 0)
+				File.WriteAllLines(path, File.ReadLines(path).Take(keep).ToArray());
 			using (CMainForm f = Ui.Start())
 			{
 				string good = Ui.WriteTable();
