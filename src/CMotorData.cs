@@ -68,9 +68,9 @@ namespace MotorEditor
 						// it is dropped.
 						for(curline = sr.ReadLine(); curline != null && curline != "#"; curline = sr.ReadLine())
 						{
-							// Only interned strings match a section tag here; every other line is kept
-							// in order and written back on save.
-							switch(string.IsInterned(curline))
+							// Every line other than a section tag is kept in order and written back on
+							// save.
+							switch(curline)
 							{
 								case "#MOTOR_P1" :
 									setTrackValue(_power[0], sr);
