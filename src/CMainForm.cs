@@ -803,7 +803,7 @@ namespace MotorEditor
 					stridx = "None";
 				else
 					stridx = idx.ToString();
-				sbpData.Text = stridx + ", " + _currentTrack.Data[x].Picth + ", " + _currentTrack.Data[x].Volume;
+				sbpData.Text = stridx + ", " + _currentTrack.Data[x].Pitch + ", " + _currentTrack.Data[x].Volume;
 			}
 			else
 			{
@@ -850,7 +850,7 @@ namespace MotorEditor
 					{
 						// Same line clamped to the pitch range 0..400, which the picture box
 						// height must cover for drawLine to stay on screen.
-						_currentTrack.Data[i].Picth = Math.Min(Math.Max((int)(a*SCALE*i + b), 0), 400);
+						_currentTrack.Data[i].Pitch = Math.Min(Math.Max((int)(a*SCALE*i + b), 0), 400);
 					}
 				}
 				drawLineCursol();
@@ -882,9 +882,9 @@ namespace MotorEditor
 				int		height = (this.pictureBox1.Height - 2);
 				// The previously shown track is drawn first in pale colours so the current track
 				// paints over it.
-				_line.Graphics.FillRectangle(brushBack, i, height - _backTrack.Data[i].Picth, 1, 3);
+				_line.Graphics.FillRectangle(brushBack, i, height - _backTrack.Data[i].Pitch, 1, 3);
 				_line.Graphics.FillRectangle(brushBack, i, height - _backTrack.Data[i].Volume, 1, 3);
-				_line.Graphics.FillRectangle(brushIndex, i, height - _currentTrack.Data[i].Picth, 1, 3);
+				_line.Graphics.FillRectangle(brushIndex, i, height - _currentTrack.Data[i].Pitch, 1, 3);
 				_line.Graphics.FillRectangle(brushIndex, i, height - _currentTrack.Data[i].Volume, 1, 3);
 			}
 			_cursor.Draw(paintregion);
@@ -955,7 +955,7 @@ namespace MotorEditor
 				int		adr = 3*i;
 				int		adr2 = _cursor.Lower + i;
 				iclip[adr] = _currentTrack.Data[adr2].Index;
-				iclip[adr+1] = _currentTrack.Data[adr2].Picth;
+				iclip[adr+1] = _currentTrack.Data[adr2].Pitch;
 				iclip[adr+2] = _currentTrack.Data[adr2].Volume;
 			}
 			Clipboard.SetDataObject(new DataObject(iclip));
@@ -981,7 +981,7 @@ namespace MotorEditor
 				if (adr2 >= _cursor.Upper)
 					break;
 				_currentTrack.Data[adr2].Index = iclip[adr];
-				_currentTrack.Data[adr2].Picth = iclip[adr+1];
+				_currentTrack.Data[adr2].Pitch = iclip[adr+1];
 				_currentTrack.Data[adr2].Volume = iclip[adr+2];
 			}
 			drawLineCursol();

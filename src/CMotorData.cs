@@ -123,7 +123,7 @@ namespace MotorEditor
 				// The index is stored one higher than in the file and lowered again on save, e.g.
 				// file 0 is held as 1.
 				track.Data[i].Index = int.Parse(str[0]) + 1;
-				track.Data[i].Picth = int.Parse(str[1]);
+				track.Data[i].Pitch = int.Parse(str[1]);
 				track.Data[i].Volume = int.Parse(str[2]);
 			} // for i
 		}
@@ -175,7 +175,7 @@ namespace MotorEditor
 				sw.WriteLine("#MOTOR_P"+(i+1));
 				for(int j = 0; j < NUMOFDATA; j++)
 				{
-					sw.WriteLine( (_power[i].Data[j].Index - 1) + "," + _power[i].Data[j].Picth + "," + _power[i].Data[j].Volume);
+					sw.WriteLine( (_power[i].Data[j].Index - 1) + "," + _power[i].Data[j].Pitch + "," + _power[i].Data[j].Volume);
 				}
 			}
 			for(int i = 0; i < TRACKCOUNT; i++)
@@ -183,7 +183,7 @@ namespace MotorEditor
 				sw.WriteLine("#MOTOR_B"+(i+1));
 				for(int j = 0; j < NUMOFDATA; j++)
 				{
-					sw.WriteLine( (_brake[i].Data[j].Index - 1) + "," + _brake[i].Data[j].Picth + "," + _brake[i].Data[j].Volume);
+					sw.WriteLine( (_brake[i].Data[j].Index - 1) + "," + _brake[i].Data[j].Pitch + "," + _brake[i].Data[j].Volume);
 				}
 			}
 			// A closing "#" marks the end of the table for the reader.
@@ -236,13 +236,13 @@ namespace MotorEditor
 	public struct SMotorData
 	{
 		public int Index;
-		public int Picth;
+		public int Pitch;
 		public int Volume;
 
 		public SMotorData(int i, int p, int v)
 		{
 			Index = i;
-			Picth = p;
+			Pitch = p;
 			Volume = v;
 		}
 	}

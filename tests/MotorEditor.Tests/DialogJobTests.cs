@@ -30,7 +30,7 @@ namespace MotorEditor.Tests
 				Assert.Equal("20 km/h", dialog().Controls["lblStart"].Text);
 				Assert.Equal("60 km/h", dialog().Controls["lblEnd"].Text);
 				for (int i = 100; i < 300; i++)
-					Assert.InRange(Ui.Current(f)[i].Picth, Math.Min(2 * i - 101, 400), Math.Min(2 * i - 100, 400));
+					Assert.InRange(Ui.Current(f)[i].Pitch, Math.Min(2 * i - 101, 400), Math.Min(2 * i - 100, 400));
 				Assert.Equal(Ui.Expected(0, 300), Ui.Current(f)[300]);
 
 				// Volume i - 100, past 127 from step 227, drawn from the context menu.

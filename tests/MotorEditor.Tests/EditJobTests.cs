@@ -17,7 +17,7 @@ namespace MotorEditor.Tests
 		static Color PitchColour(CMainForm f, int step)
 		{
 			Bitmap plot = (Bitmap)Ui.Get(Ui.Get(f, "_line"), "Image");
-			return plot.GetPixel(step, plot.Height - 1 - Ui.Current(f)[step].Picth);
+			return plot.GetPixel(step, plot.Height - 1 - Ui.Current(f)[step].Pitch);
 		}
 
 		[Fact]

@@ -136,7 +136,7 @@ namespace MotorEditor.Tests
 				{
 					w.WriteLine(tags[k]);
 					for (int i = 0; i < 800; i++)
-						w.WriteLine(Expected(k, i).Index - 1 + "," + Expected(k, i).Picth + "," + Expected(k, i).Volume);
+						w.WriteLine(Expected(k, i).Index - 1 + "," + Expected(k, i).Pitch + "," + Expected(k, i).Volume);
 				}
 				w.WriteLine("#");
 			}
