@@ -750,7 +750,7 @@ namespace MotorEditor
 			{
 				_currentTrack.Data[i].Index = index;
 			}
-			drawLineCursol();
+			drawLineCursor();
 			_edited = true;
 		}
 		private void addIndexItem(MenuItem mi)
@@ -853,7 +853,7 @@ namespace MotorEditor
 						_currentTrack.Data[i].Pitch = Math.Min(Math.Max((int)(a*SCALE*i + b), 0), 400);
 					}
 				}
-				drawLineCursol();
+				drawLineCursor();
 				_edited = true;
 			}
 		}
@@ -889,7 +889,7 @@ namespace MotorEditor
 			}
 			_cursor.Draw(paintregion);
 		}
-		private void drawLineCursol()
+		private void drawLineCursor()
 		{
 			drawLine(_cursor.Lower, _cursor.Upper);
 		}
@@ -984,7 +984,7 @@ namespace MotorEditor
 				_currentTrack.Data[adr2].Pitch = iclip[adr+1];
 				_currentTrack.Data[adr2].Volume = iclip[adr+2];
 			}
-			drawLineCursol();
+			drawLineCursor();
 			_edited = true;
 		}
 		private void mnuEditPaste_Click(object sender, System.EventArgs e)
