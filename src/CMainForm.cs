@@ -10,7 +10,7 @@ namespace MotorEditor
 		private const int PENCOUNT = 9;
 		private const int INDEXCOUNT = 16;
 		private const int NUMOFDATA = 800;
-		private const float SCALE = (float)0.2;
+		private const float SCALE = 0.2f;
 		private enum EDrive
 		{
 			Power,
