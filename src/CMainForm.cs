@@ -997,7 +997,7 @@ namespace MotorEditor
 			bool	bSelected = _cursor.IsSelected;
 			mnuEditCopy.Enabled = bSelected;
 			mnuEditPaste.Enabled = (bSelected && Clipboard.GetData("System.Int32[]") != null);
-			mnuEditUndo.Enabled = !(_undo.Track == null);
+			mnuEditUndo.Enabled = _undo.Track != null;
 		}
 
 		private void mnuSound_Popup(object sender, System.EventArgs e)
